@@ -30,6 +30,9 @@ public class GPGManager : MonoBehaviour {
 
 		msm = FindObjectOfType<MySceneManager> ();
 		ul = FindObjectOfType<UnlockManager> ();
+		if (instance == this) {
+			SignInUser ();
+		}
 	}
 
 	public void PostScore(int score, string leaderboard) {

@@ -84,7 +84,7 @@ public class PlayerController : MonoBehaviour {
         splatterPrefabList.Add(splatter7);
         splatterPrefabList.Add(splatter8);
         splatterPrefabList.Add(splatter9);
-        prefabIndex = Random.Range(0, splatterPrefabList.Count-1);
+        prefabIndex = Random.Range(0, splatterPrefabList.Count);
 
         respawnable = false;
         myRigidBody = GetComponent<Rigidbody2D>();
@@ -223,7 +223,7 @@ public class PlayerController : MonoBehaviour {
                 }
             }
 
-            prefabIndex = Random.Range(0, splatterPrefabList.Count-1);
+            prefabIndex = Random.Range(0, splatterPrefabList.Count);
             splatCount++;
             //Modify alpha of color by random amount to create interest and color vairations from the same
             //random splatter

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.Purchasing;
-using UnityEngine.Purchasing.Security;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 // Deriving the Purchaser class from IStoreListener enables it to receive messages from Unity Purchasing.
