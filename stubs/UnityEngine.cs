@@ -67,10 +67,10 @@ namespace UnityEngine
             return Engine.Active().SelectMany(o => o.components).OfType<T>().FirstOrDefault();
         }
 
-        /// <summary>Every component of type T on an active object, in scene order.</summary>
-        public static T[] FindObjectsOfType<T>() where T : Object
+        /// <summary>Every component of type T on an active object, or on any object, in scene order.</summary>
+        public static T[] FindObjectsOfType<T>(bool includeInactive = false) where T : Object
         {
-            return Engine.Active().SelectMany(o => o.components).OfType<T>().ToArray();
+            return (includeInactive ? Engine.objects.ToList() : Engine.Active()).SelectMany(o => o.components).OfType<T>().ToArray();
         }
 
         public static void DontDestroyOnLoad(Object target)
