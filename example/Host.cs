@@ -190,7 +190,6 @@ public static class Host
             Label("RestartText", Make("RestartButton", canvas), "");
             Make("BigRestart", canvas).AddComponent<Image>();
             Label("AdMsg", canvas, "");
-            Make("Purchaser").AddComponent<Purchaser>();
         }
         else
         {
@@ -198,6 +197,7 @@ public static class Host
             return;
         }
         Make("RestartSetter").AddComponent<RestartSetter>();
+        if (scene == "0-adverts") Make("Purchaser").AddComponent<Purchaser>();
     }
 
     static void BuildHole(GameObject canvas)

@@ -17,14 +17,13 @@ public class PerlinShake : MonoBehaviour {
 	IEnumerator Shake () {
 		Vector3 origin = transform.position;
 		float elapsed = 0f;
-		float seed = Random.Range (0f, 100f);
 
 		while (elapsed < duration) {
 			elapsed += Time.deltaTime;
 			// The shake fades out over the duration.
 			float damper = 1f - elapsed / duration;
-			float x = (Mathf.PerlinNoise (seed + elapsed * speed, 0f) * 2f - 1f) * magnitude * damper;
-			float y = (Mathf.PerlinNoise (0f, seed + elapsed * speed) * 2f - 1f) * magnitude * damper;
+			float x = (Mathf.PerlinNoise (elapsed * speed, 0.5f) * 2f - 1f) * magnitude * damper;
+			float y = (Mathf.PerlinNoise (0.5f, elapsed * speed) * 2f - 1f) * magnitude * damper;
 			transform.position = new Vector3 (origin.x + x, origin.y + y, origin.z);
 			yield return null;
 		}
