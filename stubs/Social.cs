@@ -7,7 +7,6 @@ namespace UnityEngine.SocialPlatforms
 {
     public interface ILocalUser
     {
-        bool authenticated { get; }
         void Authenticate(Action<bool> callback);
     }
 }
@@ -18,10 +17,8 @@ namespace UnityEngine
     {
         class LocalUser : ILocalUser
         {
-            public bool authenticated { get; private set; }
             public void Authenticate(Action<bool> callback)
             {
-                authenticated = true;
                 Debug.Log("Social: signed in");
                 callback(true);
             }

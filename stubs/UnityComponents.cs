@@ -108,10 +108,8 @@ namespace UnityEngine
     {
         Vector3[] points = new Vector3[2];
         public bool useWorldSpace { get; set; } = true;
-        public float startWidth { get; private set; }
-        public float endWidth { get; private set; }
         public void SetVertexCount(int count) => Array.Resize(ref points, count);
-        public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
+        public void SetWidth(float start, float end) { }
         public void SetPosition(int index, Vector3 position) => points[index] = position;
         public Vector3 GetPosition(int index) => points[index];
     }

@@ -209,7 +209,6 @@ namespace UnityEngine
         public Quaternion rotation { get; set; } = Quaternion.identity;
         public Vector3 localScale { get; set; } = Vector3.one;
         public Transform parent { get; private set; }
-        public int childCount => children.Count;
 
         public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
@@ -218,8 +217,6 @@ namespace UnityEngine
             parent = p;
             p?.children.Add(this);
         }
-
-        public Transform GetChild(int index) => children[index];
 
         /// <summary>A child by name, or by a path such as "A/B"; inactive children too.</summary>
         public Transform Find(string n)
@@ -285,11 +282,13 @@ namespace UnityEngine
             Call("Awake", null);
         }
 
-        /// <summary>Runs a message method found by reflection, public or private, with no or one argument.</summary>
+        /// <summary>Runs a message method found by reflection, public or private, in this class or a base, with no or one argument.</summary>
         internal void Call(string methodName, object arg)
         {
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-            MethodInfo m = GetType().GetMethods(flags).FirstOrDefault(x => x.Name == methodName && x.GetParameters().Length <= 1);
+            MethodInfo m = null;
+            for (Type t = GetType(); m is null && t != typeof(MonoBehaviour); t = t.BaseType)
+                m = t.GetMethods(flags | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == methodName && x.GetParameters().Length <= 1);
             if (m is null) return;
             try { m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { arg }); }
             catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
@@ -308,17 +307,15 @@ namespace UnityEngine
 
     public static class Time
     {
-        internal static double timeD, unscaledTimeD;
+        internal static double timeD;
         public static float timeScale { get; set; } = 1f;
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
-        public static float time => (float)timeD;
 
         internal static void Advance(float seconds)
         {
             unscaledDeltaTime = seconds;
             deltaTime = seconds * timeScale;
-            unscaledTimeD += seconds;
             timeD += deltaTime;
         }
     }

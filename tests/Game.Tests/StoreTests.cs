@@ -54,6 +54,7 @@ namespace Game.Tests
             Assert.DoesNotContain("RestartText", screens[1]);
             Assert.Contains("hasBoughtGame\ti\t1", File.ReadAllText(prefs));
             Assert.Contains("restartPref\ti\t30", File.ReadAllText(prefs));
+            File.Delete(prefs);
         }
 
         [Fact]
