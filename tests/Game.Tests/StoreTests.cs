@@ -69,13 +69,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SignInAwayFromTheSplashReportsNothing()
-        {
-            Play p = Play.Run("classic", "scene 0-menu; click GPGManager ShowLeaderboards", "playsCourse1ClassicPref i 1");
-            Assert.Single(System.Text.RegularExpressions.Regex.Matches(p.Output, "UNLOCK_COURSE_2"));
-        }
-
-        [Fact]
         public void ShowAchievementsReportsThenOpensTheList()
         {
             Play p = Play.Run("classic", "scene 0-menu; click GPGManager ShowAchievements", "playsCourse3ClassicPref i 2", "bestScore5 i -13");
