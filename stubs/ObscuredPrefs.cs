@@ -50,7 +50,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public static void SetFloat(string key, float value) => Set(key, 'f', value.ToString("R", CultureInfo.InvariantCulture));
         public static bool GetBool(string key) => Get(key, 'b') == "1";
         public static void SetBool(string key, bool value) => Set(key, 'b', value ? "1" : "0");
-        public static string GetString(string key) => Get(key, 's') ?? "";
         public static void SetString(string key, string value) => Set(key, 's', value);
     }
 

@@ -39,7 +39,7 @@ namespace UnityEngine.Purchasing
         public ConfigurationBuilder AddProduct(string id, ProductType type, IDs storeIDs)
         {
             storeIDs.byStore.TryGetValue(GooglePlay.Name, out string storeId);
-            products.Add(new Product(new ProductDefinition(id, storeId ?? id, type)));
+            products.Add(new Product(new ProductDefinition(id, storeId ?? id)));
             return this;
         }
     }
@@ -48,8 +48,7 @@ namespace UnityEngine.Purchasing
     {
         public string id { get; }
         public string storeSpecificId { get; }
-        public ProductType type { get; }
-        public ProductDefinition(string id, string storeSpecificId, ProductType type) { this.id = id; this.storeSpecificId = storeSpecificId; this.type = type; }
+        public ProductDefinition(string id, string storeSpecificId) { this.id = id; this.storeSpecificId = storeSpecificId; }
     }
 
     public class Product

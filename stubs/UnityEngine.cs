@@ -37,15 +37,11 @@ namespace UnityEngine
             Engine.destroys.Add((obj, Time.timeD + t));
         }
 
+        /// <summary>A copy in the original's place.</summary>
         public static T Instantiate<T>(T original) where T : Object
         {
-            GameObject go = original as GameObject;
-            if (go is null) throw new ArgumentException("The Object you want to instantiate is null or not a GameObject.");
-            GameObject clone = go.CloneTree(null);
-            clone.name = go.name + "(Clone)";
-            clone.WakeTree();
-            Debug.Log("Instantiate " + clone.name + " at " + clone.transform.position);
-            return clone as T;
+            Transform t = (original as GameObject)?.transform;
+            return Instantiate(original, t?.position ?? Vector3.zero, t?.rotation ?? Quaternion.identity);
         }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
@@ -102,7 +98,6 @@ namespace UnityEngine
             if (!asset) Engine.objects.Add(this);
         }
 
-        public bool activeSelf => selfActive;
         public bool activeInHierarchy => selfActive && !destroyed && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value)
