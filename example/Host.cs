@@ -112,13 +112,18 @@ public static class Host
     }
 
     /// <summary>
-    /// Prints each visible text and image with its colour, then the ball, the camera with its
-    /// background, the gradient and the blur.
+    /// Prints each visible text and image with its colour and, when not full size, its scale,
+    /// then the ball, the camera with its background, the gradient and the blur.
     /// </summary>
     static void Show()
     {
         foreach (Graphic g in UnityEngine.Object.FindObjectsOfType<Graphic>().Where(Visible))
-            Console.WriteLine(g.gameObject.path + ":" + (g is Text t ? " " + t.text : "") + " #" + g.color);
+        {
+            Vector2 scale = new Vector2(1f, 1f);
+            for (Transform tr = g.transform; tr != null; tr = tr.parent) scale = new Vector2(scale.x * tr.localScale.x, scale.y * tr.localScale.y);
+            string size = scale.ToString() == "(1.00, 1.00)" ? "" : " scale " + scale;
+            Console.WriteLine(g.gameObject.path + ":" + (g is Text t ? " " + t.text : "") + " #" + g.color + size);
+        }
         GameObject ball = GameObject.Find("Player");
         Camera cam = UnityEngine.Object.FindObjectOfType<Camera>();
         if (cam != null)

@@ -48,6 +48,8 @@ public class LTDescr
             f = done ? 0f : leg % 2 == 0 ? p - leg : 1f - (p - leg);
         }
         Vector3 value = Vector3.LerpUnclamped(from, to, Eased(f));
+        if (kind == Kind.ScaleX) value = new Vector3(value.x, target.localScale.y, target.localScale.z);
+        if (kind == Kind.ScaleY) value = new Vector3(target.localScale.x, value.y, target.localScale.z);
         if (kind == Kind.Move) target.position = value; else target.localScale = value;
         return !done;
     }

@@ -54,8 +54,8 @@ namespace Game.Tests
                 "currentHolePref i 9", "par9Pref i 2", "playsCourse4ClassicPref i 4", "hasUpdatedPlayCountPref b 0");
             string[] screens = p.Output.Split("Loaded scene 4-9");
             Assert.Contains("Canvas/Scoreboard/PlaysNum: 5 #", screens[1]);
-            Assert.Contains("Canvas/Scoreboard/CoursesB: courses", screens[1]);
-            Assert.Contains("Canvas/Scoreboard/RestartB: replay", screens[1]);
+            Assert.Contains("Canvas/Scoreboard/CoursesB: courses #FFFFFFFF\n", screens[1]);
+            Assert.Contains("Canvas/Scoreboard/RestartB: replay #FFFFFFFF\n", screens[1]);
             Assert.Contains("Sound white", screens[1]);
             Assert.Contains("Sound complete", screens[1]);
             Assert.Contains("Canvas/Scoreboard/PlaysNum:  #", screens[2]);
