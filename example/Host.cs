@@ -117,10 +117,10 @@ public static class Host
     /// </summary>
     static void Show()
     {
-        foreach (Graphic g in UnityEngine.Object.FindObjectsOfType<Graphic>().Where(Visible))
+        foreach (Graphic g in UnityEngine.Object.FindObjectsOfType<Graphic>())
         {
-            Vector2 scale = new Vector2(1f, 1f);
-            for (Transform tr = g.transform; tr != null; tr = tr.parent) scale = new Vector2(scale.x * tr.localScale.x, scale.y * tr.localScale.y);
+            Vector2 scale = Scale(g);
+            if (scale.x == 0f || scale.y == 0f) continue;
             string size = scale.ToString() == "(1.00, 1.00)" ? "" : " scale " + scale;
             Console.WriteLine(g.gameObject.path + ":" + (g is Text t ? " " + t.text : "") + " #" + g.color + size);
         }
@@ -132,12 +132,13 @@ public static class Host
                 + ", blur " + (cam.GetComponent<BlurOptimized>().enabled ? "on" : "off"));
     }
 
-    /// <summary>A graphic is not seen while it or a parent is scaled to nothing.</summary>
-    static bool Visible(Graphic t)
+    /// <summary>A graphic's scale with its parents'; it is not seen while scaled to nothing.</summary>
+    static Vector2 Scale(Graphic g)
     {
-        for (Transform tr = t.transform; tr != null; tr = tr.parent)
-            if (tr.localScale.x == 0f || tr.localScale.y == 0f) return false;
-        return true;
+        Vector2 scale = new Vector2(1f, 1f);
+        for (Transform tr = g.transform; tr != null; tr = tr.parent)
+            scale = new Vector2(scale.x * tr.localScale.x, scale.y * tr.localScale.y);
+        return scale;
     }
 
     static GameObject Make(string name, GameObject parent = null)
