@@ -213,22 +213,21 @@ public class PlayerController : MonoBehaviour {
             }else{
                 clone.GetComponent<SpriteRenderer>().flipX = false;
             }
-            //If the player hits a hazard, reset
-            if(col.gameObject.name.StartsWith("spikes")){
-                GameObject kill = Instantiate(killParticle, hitPoint, transform.rotation) as GameObject;
-                gameObject.SetActive(false);
-                Destroy(kill, 5.0f); 
-                if(!lm.levelComplete){
-                    lm.RespawnPlayer();  
-                }
-            }
-
             prefabIndex = Random.Range(0, splatterPrefabList.Count);
             splatCount++;
             //Modify alpha of color by random amount to create interest and color vairations from the same
             //random splatter
             thisSplash = splashColor;
             thisSplash.a = Random.Range(0.4f, 1.0f); 
+        }
+        //If the player hits a hazard, reset
+        if(col.gameObject.name.StartsWith("spikes")){
+            GameObject kill = Instantiate(killParticle, hitPoint, transform.rotation) as GameObject;
+            gameObject.SetActive(false);
+            Destroy(kill, 5.0f); 
+            if(!lm.levelComplete){
+                lm.RespawnPlayer();  
+            }
         }
     }
 

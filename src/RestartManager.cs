@@ -72,8 +72,8 @@ public class RestartManager : MonoBehaviour {
         rewardAmount = 5;
         gameMaxAllowed = 3;
         inGame = false;
-        UpdateRestartCount();
         SetCurrentGameAmount();
+        UpdateRestartCount();
         sndMan = FindObjectOfType<SoundManager>();
     }
     /// <summary>
@@ -83,6 +83,7 @@ public class RestartManager : MonoBehaviour {
     /// <remarks>Can be used in map unlock mechanics</remarks>
     public void SetCurrentGameAmount()
     {
+        restartCount = GetRestartCount();
         // Paid players and players with at least 3 restarts get the full allowance; otherwise the
         // allowance equals the remaining restarts, e.g. 2 restarts gives 2 maps.
         if (restartCount >= gameMaxAllowed || ObscuredPrefs.GetInt("hasBoughtGame") == 1)

@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Game.Tests
@@ -54,6 +56,13 @@ namespace Game.Tests
             Assert.Matches("Instantiate DebrisParticle\\(Clone\\) at \\(-1.50, -3.00\\)\nInstantiate Splatter\\d\\(Clone\\)", p.Output);
             Assert.Matches("Instantiate Splatter\\d\\(Clone\\) at \\(-1.50, -3.00\\)\nInstantiate KillParticle\\(Clone\\)", p.Output);
             Assert.StartsWith("(-1.50, -3.00)", screens[3]);
+        }
+
+        [Fact]
+        public void SpikesStillKillAfterSeventyFiveSplatters()
+        {
+            Play p = Play.Run("classic", "scene 1-1; " + string.Concat(Enumerable.Repeat("hit spikes 3; ", 76)), "currentHolePref i 1");
+            Assert.Equal(76, Regex.Matches(p.Output, "Instantiate KillParticle").Count);
         }
 
         [Fact]

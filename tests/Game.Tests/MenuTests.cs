@@ -56,6 +56,14 @@ namespace Game.Tests
             Assert.Equal("30", p.Pref("restartPref"));
         }
 
+        [Fact]
+        public void TheAllowanceIsShownFromTheFirstScene()
+        {
+            Play p = Play.Run("classic", "show; scene 0-courses; scene 1-1; show");
+            Assert.Contains("\nRestartText: 03 #", p.Output);
+            Assert.Contains("Canvas/RestartText: 03 #", p.Output);
+        }
+
         [Theory]
         [InlineData("0", "2", "02")]
         [InlineData("1", "1", "03")]
