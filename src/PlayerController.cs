@@ -35,7 +35,7 @@ public class PlayerController : MonoBehaviour {
         sndMan = FindObjectOfType<SoundManager>();
         pauCon = FindObjectOfType<PauseController>(); 
         //math for allowable screen boundaries for ball
-        screenRatio = (float)Screen.width / (float)Screen.height;
+        screenRatio = (float)Screen.width / Screen.height;
         widthOrtho = Camera.main.orthographicSize * screenRatio; 
         playerWidth = 0.4f;   
         heightAllowance = 300; 
@@ -188,7 +188,7 @@ public class PlayerController : MonoBehaviour {
 
         //Only generate a debris visual effect when collided with the ground
         if(col.relativeVelocity.magnitude > 4 && col.gameObject.name.StartsWith("ground")){
-            GameObject clone = Instantiate(debrisParticle, hitPoint, transform.rotation) as GameObject;
+            GameObject clone = Instantiate(debrisParticle, hitPoint, transform.rotation);
             Destroy(clone, 5.0f); 
         }
         //Only creates splatters when collided with two different objects. The ground only if the collision is significant enough
@@ -204,7 +204,7 @@ public class PlayerController : MonoBehaviour {
                 scalar = 1.0f;
             }
             //generate a splatter at the collision point with correct rotation
-            GameObject clone = Instantiate(splatterPrefabList[prefabIndex], hitPoint, rot) as GameObject;
+            GameObject clone = Instantiate(splatterPrefabList[prefabIndex], hitPoint, rot);
             clone.transform.localScale = new Vector2(scalar,scalar);
             clone.GetComponent<SpriteRenderer>().color = thisSplash;
             float spType = Random.Range(0.0f, 1.0f);
@@ -222,7 +222,7 @@ public class PlayerController : MonoBehaviour {
         }
         //If the player hits a hazard, reset
         if(col.gameObject.name.StartsWith("spikes")){
-            GameObject kill = Instantiate(killParticle, hitPoint, transform.rotation) as GameObject;
+            GameObject kill = Instantiate(killParticle, hitPoint, transform.rotation);
             gameObject.SetActive(false);
             Destroy(kill, 5.0f); 
             if(!lm.levelComplete){

@@ -108,37 +108,37 @@ public class ScoreManager : MonoBehaviour {
             //Can't use a switch for this since there are no dynamic values for prefs
             if (currentHole == 1)
             {
-                bestTime = (float)ObscuredPrefs.GetFloat("bestTime1Pref");
+                bestTime = ObscuredPrefs.GetFloat("bestTime1Pref");
             }else if (currentHole == 2)
             {
-                bestTime = (float)ObscuredPrefs.GetFloat("bestTime2Pref");
+                bestTime = ObscuredPrefs.GetFloat("bestTime2Pref");
             }else if (currentHole == 3)
             {
-                bestTime = (float)ObscuredPrefs.GetFloat("bestTime3Pref");
+                bestTime = ObscuredPrefs.GetFloat("bestTime3Pref");
             }
             else if (currentHole == 4)
             {
-                bestTime = (float)ObscuredPrefs.GetFloat("bestTime4Pref");
+                bestTime = ObscuredPrefs.GetFloat("bestTime4Pref");
             }
             else if (currentHole == 5)
             {
-                bestTime = (float)ObscuredPrefs.GetFloat("bestTime5Pref");
+                bestTime = ObscuredPrefs.GetFloat("bestTime5Pref");
             }
             else if (currentHole == 6)
             {
-                bestTime = (float)ObscuredPrefs.GetFloat("bestTime6Pref");
+                bestTime = ObscuredPrefs.GetFloat("bestTime6Pref");
             }
             else if (currentHole == 7)
             {
-                bestTime = (float)ObscuredPrefs.GetFloat("bestTime7Pref");
+                bestTime = ObscuredPrefs.GetFloat("bestTime7Pref");
             }
             else if (currentHole == 8)
             {
-                bestTime = (float)ObscuredPrefs.GetFloat("bestTime8Pref");
+                bestTime = ObscuredPrefs.GetFloat("bestTime8Pref");
             }
             else if (currentHole == 9)
             {
-                bestTime = (float)ObscuredPrefs.GetFloat("bestTime9Pref");
+                bestTime = ObscuredPrefs.GetFloat("bestTime9Pref");
             }
             // A missing best-time key reads as 0, making startingBest 0, which ResultController
             // treats as no previous time.
