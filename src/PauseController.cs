@@ -54,7 +54,7 @@ public class PauseController : MonoBehaviour{
             if(lm.levelComplete){
                 Destroy(sb);
             }
-            pIcon.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+            pIcon.color = Color.white;
             sndMan.PlayClick();
             isPaused = true;
 

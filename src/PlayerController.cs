@@ -12,7 +12,7 @@ public class PlayerController : MonoBehaviour {
     private MySceneManager msm;
     private SoundManager sndMan;
     private PauseController pauCon;
-    private Vector3 start = new Vector3(0.0f, 0.0f, 0.0f), mousePos, mag, shot, result;
+    private Vector3 start = Vector3.zero, mousePos, mag, shot, result;
     private LineRenderer line;
     public Material targetMaterial, fadedMaterial;
     private Rigidbody2D myRigidBody;

@@ -26,7 +26,7 @@ public class QuitController : MonoBehaviour{
 
     public void QuitMenu(){
         if(!isPressed){    
-            qIcon.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);   
+            qIcon.color = Color.white;   
             sndMan.PlayClick();    
             isPressed = true; 
             LeanTween.move(yq, new Vector3(yq.transform.position.x + 250, yq.transform.position.y, yq.transform.position.z), 0.4f).setEase(LeanTweenType.easeOutBack)

@@ -13,8 +13,8 @@ public class ThemeManager : MonoBehaviour {
 
 	void Awake () {
 		currentPattern = null;
-		currentBall = new Color (1f, 1f, 1f, 1f);
-		currentTrail = new Color (1f, 1f, 1f, 1f);
+		currentBall = Color.white;
+		currentTrail = Color.white;
 		currentSplash = new Color (240f/255f, 240f/255f, 240f/255f, 1f);
 	}
 }
