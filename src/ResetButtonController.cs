@@ -11,10 +11,10 @@ public class ResetButtonController : MonoBehaviour {
     /// <summary>
     /// The reset button that is swapped out while the confirmation buttons are shown.
     /// </summary>
-    private GameObject r;
-    private GameObject y;
-    private GameObject n;
-    private Text t;
+    private GameObject resetButton;
+    private GameObject yesButton;
+    private GameObject noButton;
+    private Text resetText;
     
     //METHODS
 
@@ -24,13 +24,13 @@ public class ResetButtonController : MonoBehaviour {
         // GameObject.Find returns null.
         sndMan = FindObjectOfType<SoundManager>();
         //Get reset and its confirmation buttons and text
-        r = GameObject.Find("Reset");
-        y = GameObject.Find("YesReset");
-        n = GameObject.Find("NoReset");
-        t = GameObject.Find("resetText").GetComponent<Text>();
+        resetButton = GameObject.Find("Reset");
+        yesButton = GameObject.Find("YesReset");
+        noButton = GameObject.Find("NoReset");
+        resetText = GameObject.Find("resetText").GetComponent<Text>();
         //Disable the confirmation buttons initially
-        y.gameObject.SetActive(false);
-        n.gameObject.SetActive(false);
+        yesButton.gameObject.SetActive(false);
+        noButton.gameObject.SetActive(false);
     }
     /// <summary>
     /// Asks user to confirm data reset, activating the confirmation buttons and deactivating the reset button.
@@ -40,9 +40,9 @@ public class ResetButtonController : MonoBehaviour {
         sndMan.PlayClick();
         // The prompt text replaces whatever the reset text showed before; nothing in this class
         // restores it.
-        t.text = "Are you sure?";
-        r.gameObject.SetActive(false);
-        y.gameObject.SetActive(true);
-        n.gameObject.SetActive(true);
+        resetText.text = "Are you sure?";
+        resetButton.gameObject.SetActive(false);
+        yesButton.gameObject.SetActive(true);
+        noButton.gameObject.SetActive(true);
     }
 }
